@@ -166,6 +166,81 @@ namespace SelbeFen
 		}
 
 		/// <summary>
+		/// Brings the rows in line with the plugged boards: rows of boards that are gone are
+		/// removed, new boards get a row. With auto_select a new board is selected, and with Auto
+		/// Program it is programmed with the file remembered for its id. refresh_all reads every
+		/// row's columns again.
+		/// </summary>
+		private void refreshList(bool auto_select, bool refresh_all)
+		{
+			Bootloader.Bootloader[] kinds = { new Bootloader.BootloaderUsb(), new Bootloader.BootloaderUsbSam(), new Bootloader.BootloaderDisplay(0) };
+			Device[] devices = { Device.PIC, Device.SAM, Device.PicEncrypted };
+			Dictionary<string, Device> plugged = new Dictionary<string, Device>();
+			for (int k = 0; k < kinds.Length; k++)
+				foreach (uint location in kinds[k].getLocations())
+					plugged[locationToString(location)] = devices[k];
+
+			for (int i = listDevices.Items.Count - 1; i >= 0; i--)
+				if (!plugged.ContainsKey(listDevices.Items[i].Text))
+					listDevices.Items.RemoveAt(i);
+
+			ListViewItem added = null;
+			foreach (KeyValuePair<string, Device> board in plugged)
+			{
+				ListViewItem item = null;
+				foreach (ListViewItem row in listDevices.Items)
+					if (row.Text == board.Key)
+						item = row;
+				if (item == null)
+				{
+					item = listDevices.Items.Add(board.Key);
+					item.Tag = new DeviceRef(board.Value);
+					refreshListItem(item, true);
+					added = item;
+				}
+				else if (refresh_all)
+					refreshListItem(item, true);
+			}
+
+			if (auto_select && added != null)
+			{
+				listDevices.SelectedItems.Clear();
+				added.Selected = true;
+				if (cbAutoProgram.Checked && lblFileName.Text.Length > 0)
+					btnProgram_Click(this, EventArgs.Empty);
+			}
+		}
+
+		/// <summary>
+		/// Reads Boot, App, Id String and CRC32 (external flash only) from the board. Without
+		/// force a row that has them is left alone; a board that a job is using is never opened.
+		/// </summary>
+		private void refreshListItem(ListViewItem item, bool force)
+		{
+			uint location = locationFromString(item.Text);
+			if ((!force && item.SubItems.Count > 4) || (device_thread_.threadRunning() && device_thread_.getLocation() == location))
+				return;
+
+			Device kind = ((DeviceRef)item.Tag).dev;
+			Bootloader.Bootloader dev;
+			if (kind == Device.SAM)
+				dev = new Bootloader.BootloaderUsbSam();
+			else if (kind == Device.PicEncrypted)
+				dev = new Bootloader.BootloaderDisplay(0);
+			else
+				dev = new Bootloader.BootloaderUsb();
+			dev.setLocation(location);
+			if (dev.open())
+			{
+				addOrUpdateString(item.SubItems, 1, kind == Device.PicEncrypted ? "N/A" : dev.getBootVersion());
+				addOrUpdateString(item.SubItems, 2, dev.getAppVersion());
+				addOrUpdateString(item.SubItems, 3, dev.getIdString());
+				addOrUpdateString(item.SubItems, 4, dev.hasExternalFlash() ? dev.getExternalCrc32().ToString("X8") : "");
+			}
+			dev.close();
+		}
+
+		/// <summary>
 		/// When idx is at or past Count, the new subitem is appended at position Count, not at idx.
 		/// Callers must therefore fill columns in order, for example idx 2 with Count 2.
 		/// </summary>
