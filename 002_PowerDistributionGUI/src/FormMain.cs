@@ -1711,20 +1711,36 @@ namespace PowerDistributionGUI
                 // previous PIN; non-numeric text is ignored the same way.
                 if (value <= 9999)
                 { 
-                    int i;
-                    byte[] bytes = new byte[4];
-                    // Packs the PIN as one decimal digit per byte, most significant digit in
-                    // bytes[0]; for example 1234 gives bytes {1,2,3,4}, which BitConverter reads
-                    // back in the machine's byte order before it is written to the unit.
-                    for (i = 3; i >= 0; --i)
-                    {
-                        bytes[i] = (byte)(value % 10);
-                        value = value / 10;
-                    }
-                    value = BitConverter.ToUInt32(bytes, 0);
-                    dev->writePin((uint)value);
+                    dev->writePin(packPin(value));
                 }
             }
+        }
+
+        private static uint packPin(uint value)
+        {
+            int i;
+            byte[] bytes = new byte[4];
+            // Packs the PIN as one decimal digit per byte, most significant digit in
+            // bytes[0]; for example 1234 gives bytes {1,2,3,4}, which BitConverter reads
+            // back in the machine's byte order before it is written to the unit.
+            for (i = 3; i >= 0; --i)
+            {
+                bytes[i] = (byte)(value % 10);
+                value = value / 10;
+            }
+            return BitConverter.ToUInt32(bytes, 0);
+        }
+
+        /// <summary>
+        /// Shows the unit's PIN: the text first, so that ticking the box then writes the same
+        /// PIN back rather than "0000".
+        /// </summary>
+        private unsafe void updatePin()
+        {
+            uint pin = dev->readPin();
+            if (pin != uint.MaxValue)
+                txtPin.Text = string.Concat(BitConverter.GetBytes(pin));
+            chkPin.Checked = pin != uint.MaxValue;
         }
 
         private void txtPin_TextChanged(object sender, EventArgs e)
