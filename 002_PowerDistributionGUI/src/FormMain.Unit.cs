@@ -37,13 +37,19 @@ namespace PowerDistributionGUI
                 channel.lblChannel.Text = name.Length > 0 ? name : "Ch." + (i + 1);
                 channel.textBoxCurrent.Text = dev->getChannelCurrent(i).ToString("0.00");
                 channel.txtBoxRelayStatus.Text = dev->getRelay(i) ? "ON" : "OFF";
-                if (!channel.comboBoxFuse.Focused && !channel.txtBoxCurrentSq.Focused && channel.fuseLock())
+                // Only a change on the unit is shown, as unlocking drops the text that the fuse
+                // box recorded on entry, and a pick compares against it.
+                double shown;
+                bool fuseChanged = !double.TryParse(channel.comboBoxFuse.Text, out shown) || Math.Abs(shown - dev->getFuse(i)) > 0.05
+                    || channel.checkBox1.Checked != dev->getProtect(i);
+                if (fuseChanged && !channel.comboBoxFuse.ContainsFocus && channel.fuseLock())
                 {
                     channel.updateFuse(dev->getFuse(i));
-                    channel.txtBoxCurrentSq.Text = dev->getI2t(i).ToString("0.##");
                     channel.checkBox1.Checked = dev->getProtect(i);
                     channel.fuseUnlock();
                 }
+                if (!channel.txtBoxCurrentSq.Focused)
+                    channel.txtBoxCurrentSq.Text = dev->getI2t(i).ToString("0.##");
             }
 
             bool inverter = dev->hasInverter();
