@@ -1,4 +1,6 @@
+using System;
 using System.Reflection;
+using System.Reflection.Emit;
 
 /// <summary>
 /// Reaches the forms' private handlers and controls, so that tests go through them as a click
@@ -16,5 +18,19 @@ internal static class Reflect
     public static object Call(object target, string method, params object[] args)
     {
         return target.GetType().GetMethod(method, ANY).Invoke(target, args);
+    }
+
+    /// <summary>
+    /// The value of a pointer field. Mono's FieldInfo.GetValue boxes a wrong address for
+    /// pointers, so the field is loaded by a small method of its own.
+    /// </summary>
+    public static IntPtr Address(object target, string field)
+    {
+        DynamicMethod load = new DynamicMethod(field, typeof(IntPtr), new[] { typeof(object) }, typeof(Reflect), true);
+        ILGenerator il = load.GetILGenerator();
+        il.Emit(OpCodes.Ldarg_0);
+        il.Emit(OpCodes.Ldfld, target.GetType().GetField(field, ANY));
+        il.Emit(OpCodes.Ret);
+        return (IntPtr)load.Invoke(null, new[] { target });
     }
 }
