@@ -102,6 +102,7 @@ namespace PowerDistributionGUI
                 dev = null;
             }
         }
+
         private RichTextBox[] scriptBoxes()
         {
             return new RichTextBox[] { textboxStartup, textboxShutdown, textboxValetStartup, textboxValetShutdown };
