@@ -132,6 +132,8 @@ namespace PowerDistributionGUI
                     if (char.IsDigit(portChar))
                         newPort += portChar;
                 }
+                txtLcmPort.Text = newPort;
+                txtLcmPort.SelectionStart = newPort.Length;
             }
         }
     }

@@ -346,9 +346,14 @@ namespace PowerDistributionGUI.Tests
             Assert.Equal(0, port);
             Assert.False(dhcp);
 
+            // A stray letter is dropped from the box, so the unit gets the digits.
+            WithDialog<IPSettingsForm>("networkSettingsToolStripMenuItem_Click", d => Reflect.Get<TextBox>(d, "txtLcmPort").Text = "8a0", true);
+            dev_->readNetwork(out a, out s, out g, out d1, out d2, out l, out port, out dhcp);
+            Assert.Equal(80, port);
+
             WithDialog<IPSettingsForm>("networkSettingsToolStripMenuItem_Click", d => d.setLcmPort(9000), false);
             dev_->readNetwork(out a, out s, out g, out d1, out d2, out l, out port, out dhcp);
-            Assert.Equal(0, port);
+            Assert.Equal(80, port);
         }
 
         [Fact]
