@@ -155,7 +155,7 @@ namespace Bootloader
 
         public bool programApp(string filename)
         {
-            return write(board_.memory, filename) && setApp(crc32(board_.memory).ToString("X8"));
+            return write(board_.memory, filename, true) && setApp(crc32(board_.memory).ToString("X8"));
         }
 
         public bool runApp()
@@ -220,11 +220,21 @@ namespace Bootloader
             return true;
         }
 
-        private bool write(Dictionary<uint, byte> target, string filename)
+        /// <summary>
+        /// Writes the file's image into target. With erase (the app memory), the board erases it
+        /// and empties App once the file has loaded, so a job stopped part-way leaves App empty.
+        /// </summary>
+        private bool write(Dictionary<uint, byte> target, string filename, bool erase = false)
         {
             SortedDictionary<uint, byte> image = load(filename);
             if (image == null)
                 return false;
+            if (erase)
+                lock (boards_)
+                {
+                    target.Clear();
+                    board_.app = "";
+                }
             KeyValuePair<uint, byte>[] cells = image.ToArray();
             return blocks(cells.Length, (start, count) =>
             {
