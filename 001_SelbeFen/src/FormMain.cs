@@ -76,7 +76,7 @@ namespace SelbeFen
 		/// </summary>
 		private void enableButtonVerify()
 		{
-			if (listDevices.SelectedIndices.Count > 0 && listDevices.SelectedItems[0].SubItems.Count >= 4 &&  // CRC32 exists
+			if (listDevices.SelectedIndices.Count > 0 && listDevices.SelectedItems[0].SubItems.Count > 4 &&  // CRC32 exists
 			    listDevices.SelectedItems[0].SubItems[4].Text.Length > 0 &&  // CRC32 not empty
 			    lblFileName.Text.ToLower().EndsWith(".mcs"))
 			{
@@ -142,7 +142,7 @@ namespace SelbeFen
 			if (listDevices.SelectedIndices.Count > 0)
 			{
                 int idx = listDevices.SelectedIndices[0];
-				if (listDevices.Items[idx].SubItems.Count >= 3)  // has id
+				if (listDevices.Items[idx].SubItems.Count > 3)  // has id
 				{
 					string id = listDevices.Items[idx].SubItems[3].Text;
 
@@ -271,12 +271,12 @@ namespace SelbeFen
 			{
 				// A Boot column of "N/A" marks the app-bootloader board, which the button handlers
 				// route to the encrypted operations.
-				if (listDevices.SelectedItems[0].SubItems.Count >= 1 && listDevices.SelectedItems[0].SubItems[1].Text.Length > 0 && listDevices.SelectedItems[0].SubItems[1].Text == "N/A")  // app bootloader
+				if (listDevices.SelectedItems[0].SubItems.Count > 1 && listDevices.SelectedItems[0].SubItems[1].Text.Length > 0 && listDevices.SelectedItems[0].SubItems[1].Text == "N/A")  // app bootloader
 				{
 					openFileDialog1.Filter = "Hex files|*.hex|Zip files|*.zip";
 					openFileDialog1.FilterIndex = 2;
 				}
-				else if (listDevices.SelectedItems[0].SubItems.Count >= 4 && listDevices.SelectedItems[0].SubItems[4].Text.Length > 0)  // external flash
+				else if (listDevices.SelectedItems[0].SubItems.Count > 4 && listDevices.SelectedItems[0].SubItems[4].Text.Length > 0)  // external flash
 				{
 					openFileDialog1.Filter = "Hex files|*.hex|Prom files|*.mcs|All files|*.*";
 				}
@@ -458,7 +458,7 @@ namespace SelbeFen
             if (listDevices.SelectedIndices.Count > 0)
             {
                 int idx = listDevices.SelectedIndices[0];
-                if (listDevices.Items[idx].SubItems.Count >= 3)  // has id
+                if (listDevices.Items[idx].SubItems.Count > 3)  // has id
                 {
                     string id = listDevices.Items[idx].SubItems[3].Text;
                     if (id.Length > 0)

@@ -156,6 +156,23 @@ namespace SelbeFen.Tests
             Assert.Equal("", Reflect.Get<Label>(form_, "lblFileName").Text);
             Select("12:1");
             Assert.Equal(dialog.FileName, Reflect.Get<Label>(form_, "lblFileName").Text);
+
+            // A row that lacks its last columns, its board gone before they were read, takes the
+            // plain filter, offers no Verify and still takes the file picked.
+            Plug("12:1, PIC, 1, 1, Pic, no");
+            ListViewItem row = List.Items.Cast<ListViewItem>().First(i => i.Text == "12:2");
+            dialog.FileName = Path.Combine(dir_, "flash.mcs");
+            foreach (int count in new[] { 4, 3, 1 })
+            {
+                while (row.SubItems.Count > count)
+                    row.SubItems.RemoveAt(count);
+                Select("12:2");
+                Reflect.Call(form_, "configureOpenFileDialog");
+                Assert.Equal(expected[0], dialog.Filter);
+                Reflect.Call(form_, "openFileDialog1_FileOk", dialog, new CancelEventArgs());
+                Assert.Equal(dialog.FileName, Reflect.Get<Label>(form_, "lblFileName").Text);
+                Assert.False(Reflect.Get<Button>(form_, "btnVerify").Enabled);
+            }
         }
 
         [Fact]
