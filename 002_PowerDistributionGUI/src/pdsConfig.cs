@@ -158,8 +158,7 @@ namespace PowerDistributionGUI
             {
                 XmlElement Pin = doc.CreateElement("PIN");
                 // The {0,4} format left-pads with spaces to at least four characters, so "12" is
-                // written as "  12". readConfigFile stores the text as is, so the spaces are read
-                // back with it.
+                // written as "  12". readConfigFile trims them off again.
                 Pin.InnerText = String.Format("{0,4}",pin_);
                 config.AppendChild(Pin);
             }
@@ -290,7 +289,7 @@ namespace PowerDistributionGUI
             XmlNode PinXML = fileToParse.GetElementsByTagName("PIN")[0];
             if (PinXML != null)
             {
-                pin_ = PinXML.InnerText;
+                pin_ = PinXML.InnerText.Trim();
             }
 
             XmlNode PinEnXML = fileToParse.GetElementsByTagName("PINEnabled")[0];

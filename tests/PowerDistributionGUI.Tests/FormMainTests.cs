@@ -400,7 +400,7 @@ namespace PowerDistributionGUI.Tests
                 read.readConfigFile(path);
                 Assert.Equal(mode, read.getMode());
                 Assert.Equal(mode + 1, read.getId());
-                Assert.Equal("  12", read.getPin());
+                Assert.Equal("12", read.getPin());
                 Assert.False(read.ignDur1HasValue());
                 ChannelSettings channel = read.getChannel(11);
                 Assert.Equal(new object[] { "Last", 7.5, 56.25, true, true }, new object[] { channel.name, channel.fuse, channel.I2T, channel.protect, channel.group });
