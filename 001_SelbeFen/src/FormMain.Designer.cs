@@ -52,7 +52,7 @@ namespace SelbeFen
                     }
                     finally
                     {
-                        ((System.IDisposable)this.device_thread_).Dispose();
+                        this.device_thread_.Dispose();
                     }
                 }
             }

@@ -53,15 +53,14 @@ namespace SelbeFen
 			{
 				// ProgressBar.Value throws if the value is outside Minimum..Maximum (0..100 by
 				// default), so getProgress must stay in that range.
-				progressBar1.Value = (int)device_thread_.getProgress();
+				progressBar1.Value = device_thread_.getProgress();
 			}
 			else if (device_thread_.getJustFinished())
 			{
-				progressBar1.Value = (int)device_thread_.getProgress();
+				progressBar1.Value = device_thread_.getProgress();
 
 				// Find currently running device and refresh it
-                uint location_id = device_thread_.getLocation();
-                string location_string = locationToString(location_id);
+                string location_string = locationToString(device_thread_.getLocation());
 				for (int i = 0; i < listDevices.Items.Count; i++)
 					if (listDevices.Items[i].Text == location_string)
 						refreshListItem(listDevices.Items[i], true);
