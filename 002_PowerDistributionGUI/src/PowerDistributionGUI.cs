@@ -232,13 +232,13 @@ namespace PowerDistributionGUI {
 			return false;
 		}
 		private void btnOn_Click(object sender, EventArgs e) {
-			Module1.Relay_On(dev_, channel_);
+			NativeFunctions.Relay_On(dev_, channel_);
 		}
 		private void btnOff_Click(object sender, EventArgs e) {
-			Module1.Relay_Off(dev_, channel_);
+			NativeFunctions.Relay_Off(dev_, channel_);
 		}
 		private void btnToggle_Click(object sender, EventArgs e) {
-			Module1.Relay_Toggle(dev_, channel_);
+			NativeFunctions.Relay_Toggle(dev_, channel_);
 		}
 		private void fuseEnter(object sender, EventArgs e) {
 			fuse_text_ = comboBoxFuse.Text;
@@ -294,10 +294,10 @@ namespace PowerDistributionGUI {
 		private Container components = null;
 
 		private unsafe void Cleanup() {
-			if (btnConfig_ != (CanMsgConfig*) 0) {
-				Module1.delete((void*) btnConfig_, 8UL);
+			if (btnConfig_ != null) {
+				NativeFunctions.delete(btnConfig_, 8UL);
 				// Reset after freeing, so a second Cleanup does not free the same block again.
-				btnConfig_ = (CanMsgConfig*) 0;
+				btnConfig_ = null;
 			}
 			if(components != null)
 				components.Dispose();

@@ -7,7 +7,7 @@ namespace PowerDistributionGUI
     /// Relay commands on a channel of the unit, and the free for blocks that the forms allocate
     /// in unmanaged memory.
     /// </summary>
-    internal static unsafe class Module1
+    internal static unsafe class NativeFunctions
     {
         public static void Relay_On(pds.PdsInterface* dev, uint channel)
         {
