@@ -1637,9 +1637,7 @@ namespace PowerDistributionGUI
         {
             // Only one configuration window is kept; a closed window reports IsDisposed and is
             // replaced with a new one rather than shown again.
-            SwitchBoardConfig sbc = sbc_;
-
-            if ((sbc == null) || (sbc.IsDisposed))
+            if ((sbc_ == null) || (sbc_.IsDisposed))
             {
                 //If it hasn't been allocated, or has been disposed open the window
                 sbc_ = new SwitchBoardConfig(dev);
@@ -1791,12 +1789,9 @@ namespace PowerDistributionGUI
 
         private unsafe void numIgnDur_ValueChanged(object sender, EventArgs e)
         {
-            decimal i3 = numIgn3Dur.Value;
-            decimal i2 = numIgn2Dur.Value;
-            decimal i1 = numIgn1Dur.Value;
             // Any change to one of the three boxes writes all three durations; the designer caps
             // each at 600 seconds, so the conversion to UInt16 cannot overflow.
-            dev->writeIgnitionDuration(decimal.ToUInt16(i1), decimal.ToUInt16(i2), decimal.ToUInt16(i3));
+            dev->writeIgnitionDuration(decimal.ToUInt16(numIgn1Dur.Value), decimal.ToUInt16(numIgn2Dur.Value), decimal.ToUInt16(numIgn3Dur.Value));
         }
 
         /// <summary>
@@ -1804,7 +1799,7 @@ namespace PowerDistributionGUI
         /// during cleanup.
         /// </summary>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
