@@ -241,11 +241,11 @@ namespace PowerDistributionGUI
             System.Windows.Forms.Label lblId = new System.Windows.Forms.Label();
             System.Windows.Forms.Label lblPin = new System.Windows.Forms.Label();
             System.Windows.Forms.Label lblMode = new System.Windows.Forms.Label();
-            System.Windows.Forms.FlowLayoutPanel flowLayoutPanelGroup1_6 = new System.Windows.Forms.FlowLayoutPanel();
+            System.Windows.Forms.FlowLayoutPanel flowLayoutPanelGroup1_3 = new System.Windows.Forms.FlowLayoutPanel();
             System.Windows.Forms.Label lblGrp1_3 = new System.Windows.Forms.Label();
-            System.Windows.Forms.FlowLayoutPanel flowLayoutPanelGroup3_6 = new System.Windows.Forms.FlowLayoutPanel();
+            System.Windows.Forms.FlowLayoutPanel flowLayoutPanelGroup4_6 = new System.Windows.Forms.FlowLayoutPanel();
             System.Windows.Forms.Label lblGrp4_6 = new System.Windows.Forms.Label();
-            System.Windows.Forms.FlowLayoutPanel flowLayoutPanelGroup7_12 = new System.Windows.Forms.FlowLayoutPanel();
+            System.Windows.Forms.FlowLayoutPanel flowLayoutPanelGroup7_9 = new System.Windows.Forms.FlowLayoutPanel();
             System.Windows.Forms.Label lblGrp7_9 = new System.Windows.Forms.Label();
             System.Windows.Forms.FlowLayoutPanel flowLayoutPanelGroup10_12 = new System.Windows.Forms.FlowLayoutPanel();
             System.Windows.Forms.Label lblGrp10_12 = new System.Windows.Forms.Label();
@@ -292,9 +292,9 @@ namespace PowerDistributionGUI
             this.menuStrip1.SuspendLayout();
             this.groupChannels.SuspendLayout();
             flowLayoutPanelId.SuspendLayout();
-            flowLayoutPanelGroup1_6.SuspendLayout();
-            flowLayoutPanelGroup3_6.SuspendLayout();
-            flowLayoutPanelGroup7_12.SuspendLayout();
+            flowLayoutPanelGroup1_3.SuspendLayout();
+            flowLayoutPanelGroup4_6.SuspendLayout();
+            flowLayoutPanelGroup7_9.SuspendLayout();
             flowLayoutPanelGroup10_12.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -555,13 +555,13 @@ namespace PowerDistributionGUI
             this.tableLayoutPanelCenterRows.Controls.Add(this.flowLayoutPanelPin, 0, 4);
             this.tableLayoutPanelCenterRows.Controls.Add(this.flowLayoutPanelBluetooth, 0, 5);
             this.tableLayoutPanelCenterRows.Controls.Add(flowLayoutPanelGroup10_12, 0, 9);
-            this.tableLayoutPanelCenterRows.Controls.Add(flowLayoutPanelGroup3_6, 0, 7);
+            this.tableLayoutPanelCenterRows.Controls.Add(flowLayoutPanelGroup4_6, 0, 7);
             this.tableLayoutPanelCenterRows.Controls.Add(this.groupVoltages, 0, 10);
             this.tableLayoutPanelCenterRows.Controls.Add(this.labelConnectionStatus, 0, 0);
             this.tableLayoutPanelCenterRows.Controls.Add(this.labelSerialNumber, 0, 1);
             this.tableLayoutPanelCenterRows.Controls.Add(this.flowLayoutPanelMode, 0, 3);
-            this.tableLayoutPanelCenterRows.Controls.Add(flowLayoutPanelGroup1_6, 0, 6);
-            this.tableLayoutPanelCenterRows.Controls.Add(flowLayoutPanelGroup7_12, 0, 8);
+            this.tableLayoutPanelCenterRows.Controls.Add(flowLayoutPanelGroup1_3, 0, 6);
+            this.tableLayoutPanelCenterRows.Controls.Add(flowLayoutPanelGroup7_9, 0, 8);
             this.tableLayoutPanelCenterRows.Controls.Add(flowLayoutPanelId, 0, 2);
             this.tableLayoutPanelCenterRows.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelCenterRows.Location = new System.Drawing.Point(638, 3);
@@ -929,18 +929,18 @@ namespace PowerDistributionGUI
             lblMode.TabIndex = 0;
             lblMode.Text = "Mode";
             // 
-            // flowLayoutPanelGroup1_6
+            // flowLayoutPanelGroup1_3
             // 
-            flowLayoutPanelGroup1_6.Controls.Add(lblGrp1_3);
-            flowLayoutPanelGroup1_6.Controls.Add(this.chkGrp1);
-            flowLayoutPanelGroup1_6.Controls.Add(this.chkGrp2);
-            flowLayoutPanelGroup1_6.Controls.Add(this.chkGrp3);
-            flowLayoutPanelGroup1_6.Dock = System.Windows.Forms.DockStyle.Fill;
-            flowLayoutPanelGroup1_6.Location = new System.Drawing.Point(0, 154);
-            flowLayoutPanelGroup1_6.Margin = new System.Windows.Forms.Padding(0);
-            flowLayoutPanelGroup1_6.Name = "flowLayoutPanelGroup1_6";
-            flowLayoutPanelGroup1_6.Size = new System.Drawing.Size(194, 20);
-            flowLayoutPanelGroup1_6.TabIndex = 0;
+            flowLayoutPanelGroup1_3.Controls.Add(lblGrp1_3);
+            flowLayoutPanelGroup1_3.Controls.Add(this.chkGrp1);
+            flowLayoutPanelGroup1_3.Controls.Add(this.chkGrp2);
+            flowLayoutPanelGroup1_3.Controls.Add(this.chkGrp3);
+            flowLayoutPanelGroup1_3.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowLayoutPanelGroup1_3.Location = new System.Drawing.Point(0, 154);
+            flowLayoutPanelGroup1_3.Margin = new System.Windows.Forms.Padding(0);
+            flowLayoutPanelGroup1_3.Name = "flowLayoutPanelGroup1_3";
+            flowLayoutPanelGroup1_3.Size = new System.Drawing.Size(194, 20);
+            flowLayoutPanelGroup1_3.TabIndex = 0;
             // 
             // lblGrp1_3
             // 
@@ -988,18 +988,18 @@ namespace PowerDistributionGUI
             this.chkGrp3.UseVisualStyleBackColor = true;
             this.chkGrp3.CheckedChanged += new System.EventHandler(this.chkGrp_CheckedChanged);
             // 
-            // flowLayoutPanelGroup3_6
+            // flowLayoutPanelGroup4_6
             // 
-            flowLayoutPanelGroup3_6.Controls.Add(lblGrp4_6);
-            flowLayoutPanelGroup3_6.Controls.Add(this.chkGrp4);
-            flowLayoutPanelGroup3_6.Controls.Add(this.chkGrp5);
-            flowLayoutPanelGroup3_6.Controls.Add(this.chkGrp6);
-            flowLayoutPanelGroup3_6.Dock = System.Windows.Forms.DockStyle.Fill;
-            flowLayoutPanelGroup3_6.Location = new System.Drawing.Point(0, 174);
-            flowLayoutPanelGroup3_6.Margin = new System.Windows.Forms.Padding(0);
-            flowLayoutPanelGroup3_6.Name = "flowLayoutPanelGroup3_6";
-            flowLayoutPanelGroup3_6.Size = new System.Drawing.Size(194, 20);
-            flowLayoutPanelGroup3_6.TabIndex = 0;
+            flowLayoutPanelGroup4_6.Controls.Add(lblGrp4_6);
+            flowLayoutPanelGroup4_6.Controls.Add(this.chkGrp4);
+            flowLayoutPanelGroup4_6.Controls.Add(this.chkGrp5);
+            flowLayoutPanelGroup4_6.Controls.Add(this.chkGrp6);
+            flowLayoutPanelGroup4_6.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowLayoutPanelGroup4_6.Location = new System.Drawing.Point(0, 174);
+            flowLayoutPanelGroup4_6.Margin = new System.Windows.Forms.Padding(0);
+            flowLayoutPanelGroup4_6.Name = "flowLayoutPanelGroup4_6";
+            flowLayoutPanelGroup4_6.Size = new System.Drawing.Size(194, 20);
+            flowLayoutPanelGroup4_6.TabIndex = 0;
             // 
             // lblGrp4_6
             // 
@@ -1047,18 +1047,18 @@ namespace PowerDistributionGUI
             this.chkGrp6.UseVisualStyleBackColor = true;
             this.chkGrp6.CheckedChanged += new System.EventHandler(this.chkGrp_CheckedChanged);
             // 
-            // flowLayoutPanelGroup7_12
+            // flowLayoutPanelGroup7_9
             // 
-            flowLayoutPanelGroup7_12.Controls.Add(lblGrp7_9);
-            flowLayoutPanelGroup7_12.Controls.Add(this.chkGrp7);
-            flowLayoutPanelGroup7_12.Controls.Add(this.chkGrp8);
-            flowLayoutPanelGroup7_12.Controls.Add(this.chkGrp9);
-            flowLayoutPanelGroup7_12.Dock = System.Windows.Forms.DockStyle.Fill;
-            flowLayoutPanelGroup7_12.Location = new System.Drawing.Point(0, 194);
-            flowLayoutPanelGroup7_12.Margin = new System.Windows.Forms.Padding(0);
-            flowLayoutPanelGroup7_12.Name = "flowLayoutPanelGroup7_12";
-            flowLayoutPanelGroup7_12.Size = new System.Drawing.Size(194, 20);
-            flowLayoutPanelGroup7_12.TabIndex = 0;
+            flowLayoutPanelGroup7_9.Controls.Add(lblGrp7_9);
+            flowLayoutPanelGroup7_9.Controls.Add(this.chkGrp7);
+            flowLayoutPanelGroup7_9.Controls.Add(this.chkGrp8);
+            flowLayoutPanelGroup7_9.Controls.Add(this.chkGrp9);
+            flowLayoutPanelGroup7_9.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowLayoutPanelGroup7_9.Location = new System.Drawing.Point(0, 194);
+            flowLayoutPanelGroup7_9.Margin = new System.Windows.Forms.Padding(0);
+            flowLayoutPanelGroup7_9.Name = "flowLayoutPanelGroup7_9";
+            flowLayoutPanelGroup7_9.Size = new System.Drawing.Size(194, 20);
+            flowLayoutPanelGroup7_9.TabIndex = 0;
             // 
             // lblGrp7_9
             // 
@@ -1576,12 +1576,12 @@ namespace PowerDistributionGUI
             this.groupChannels.PerformLayout();
             flowLayoutPanelId.ResumeLayout(false);
             flowLayoutPanelId.PerformLayout();
-            flowLayoutPanelGroup1_6.ResumeLayout(false);
-            flowLayoutPanelGroup1_6.PerformLayout();
-            flowLayoutPanelGroup3_6.ResumeLayout(false);
-            flowLayoutPanelGroup3_6.PerformLayout();
-            flowLayoutPanelGroup7_12.ResumeLayout(false);
-            flowLayoutPanelGroup7_12.PerformLayout();
+            flowLayoutPanelGroup1_3.ResumeLayout(false);
+            flowLayoutPanelGroup1_3.PerformLayout();
+            flowLayoutPanelGroup4_6.ResumeLayout(false);
+            flowLayoutPanelGroup4_6.PerformLayout();
+            flowLayoutPanelGroup7_9.ResumeLayout(false);
+            flowLayoutPanelGroup7_9.PerformLayout();
             flowLayoutPanelGroup10_12.ResumeLayout(false);
             flowLayoutPanelGroup10_12.PerformLayout();
             this.ResumeLayout(false);
