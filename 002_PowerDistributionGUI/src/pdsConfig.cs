@@ -221,9 +221,9 @@ namespace PowerDistributionGUI
 
             if (shutdownScript_ != null)
             {
-                XmlElement shudown = doc.CreateElement("ShutdownScript");
-                shudown.InnerText = shutdownScript_;
-                config.AppendChild(shudown);
+                XmlElement shutdown = doc.CreateElement("ShutdownScript");
+                shutdown.InnerText = shutdownScript_;
+                config.AppendChild(shutdown);
             }
 
             if (valetStartupScript_ != null)
@@ -235,9 +235,9 @@ namespace PowerDistributionGUI
 
             if (valetShutdownScript_ != null)
             {
-                XmlElement shudown = doc.CreateElement("ValetShutdownScript");
-                shudown.InnerText = valetShutdownScript_;
-                config.AppendChild(shudown);
+                XmlElement shutdown = doc.CreateElement("ValetShutdownScript");
+                shutdown.InnerText = valetShutdownScript_;
+                config.AppendChild(shutdown);
             }
 
             if (chSettings_ != null)
